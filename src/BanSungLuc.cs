@@ -1,0 +1,128 @@
+using UnityEngine;
+using System.Collections;
+
+public class BanSungLuc : MonoBehaviour {
+	GameObject player;
+	Animator anim;
+	bool PlayerDie;
+	HandleSound hd;
+	bool isNear,isDie;
+	float speed;
+	bool dichuyen=true,wait=true;
+	void Start () {
+		player=GameObject.FindGameObjectWithTag("Player");
+		anim=GetComponent<Animator>();
+		PlayerDie=false;
+		hd=FindObjectOfType(typeof(HandleSound))as HandleSound;
+	}
+	
+	
+	void Update () {
+		if(player.transform.position.x>transform.position.x){
+			transform.rotation=new Quaternion(0, 180, 0,0);
+		}else if(player.transform.position.x<transform.position.x){
+			transform.rotation=new Quaternion(0, 0, 0,0);
+		}
+		if(!dichuyen){
+			if(Mathf.Abs(player.transform.position.x-transform.position.x)>0.5f&&!isDie){
+				transform.Translate(Vector3.left*speed*Time.deltaTime);
+				anim.Play("ChayBo");
+			}
+		}
+	}
+	void FixedUpdate(){
+		RaycastHit2D coli1=Physics2D.Raycast(transform.GetChild(1).gameObject.transform.position,Vector2.left,0f,1<<13);
+		if(coli1.collider!=null){
+			speed=0;
+		}else{
+			speed=2.5f;
+		}
+		RaycastHit2D coli=Physics2D.Raycast(transform.GetChild(2).position,Vector2.down,0f,1<<13);
+		if(coli.collider!=null){
+			GetComponent<Rigidbody2D>().isKinematic=true;
+		}else{
+			GetComponent<Rigidbody2D>().isKinematic=false;
+		}
+	}
+	void OnBecameVisible(){
+		isDie=false;
+		StartCoroutine("AISungLuc");
+	}
+	void OnBecameInvisible(){
+		isDie=true;
+	}
+	void BanSung(){
+		float a=transform.eulerAngles.y==0?0.7f:-0.7f;
+		Vector3 temp=new Vector3(transform.position.x-a, transform.position.y + 0.2f,0);
+		Instantiate(Resources.Load("DanLuc"),temp,Quaternion.identity);
+	}
+	
+	IEnumerator  AISungLuc (){
+		if(wait){
+			yield return new WaitForSeconds(Random.Range(0f,3.5f));
+			wait=false;
+		}
+		if(!isDie){
+			anim.Play("RutSungLuc");
+			yield return new WaitForSeconds(4f);
+			StartCoroutine("AISungLuc");
+		}
+	}
+	
+
+	void OnTriggerEnter2D(Collider2D coli){
+		if(coli.gameObject.tag=="Player"){
+			dichuyen=true;
+			StartCoroutine("ChoChem");
+		}else if(coli.gameObject.tag=="Dan"){
+			isDie=true;
+			Destroy(coli.gameObject);
+			anim.Play("Chet3");
+			if (PlayerPrefs.GetInt ("sound") == 0) {
+				hd.ControllEnemy(SoundEnemy.Die1);
+			}
+		}else if(coli.gameObject.tag=="DaoPlayer"){
+			isDie=true;
+			anim.Play("ChetDao");
+			if (PlayerPrefs.GetInt ("sound") == 0) {
+				hd.ControllPlayer(SoundPlayer.DapChao);
+				hd.ControllEnemy(SoundEnemy.Die2);
+			}
+		}else if(coli.gameObject.tag=="lux"){
+			isDie=true;
+			anim.Play("ChetBoom");
+			if (PlayerPrefs.GetInt ("sound") == 0) {
+				hd.ControllEnemy(SoundEnemy.Die);
+			}
+		}
+	}
+	IEnumerator ChoChem(){
+		anim.Play("DungNhin");
+		yield return new WaitForSeconds(0.5f);
+		if(!isDie){
+			anim.Play("ChemDao");
+		}
+	}
+	void OnTriggerExit2D(Collider2D coli){
+		if(coli.gameObject.tag=="Player"){
+			anim.Play("DungNhin");
+			StartCoroutine("w");
+		}
+	}
+	IEnumerator w(){
+		yield return new WaitForSeconds(1.0f);
+		dichuyen=false;
+	}
+	IEnumerator NhapNhay(){
+		GetComponent<Renderer>().material.color=new Color(1,1,1,0.5f);
+		yield return new WaitForSeconds(0.3f);
+		GetComponent<Renderer>().material.color=new Color(1,1,1,1);
+		yield return new WaitForSeconds(0.3f);
+		GetComponent<Renderer>().material.color=new Color(1,1,1,0.5f);
+		yield return new WaitForSeconds(0.3f);
+		GetComponent<Renderer>().material.color=new Color(1,1,1,1);
+		yield return new WaitForSeconds(0.3f);
+		GetComponent<Renderer>().material.color=new Color(1,1,1,0.5f);
+		Destroy(gameObject);
+	}
+}

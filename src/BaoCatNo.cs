@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class BaoCatNo : MonoBehaviour {
+	
+	void phahuy(){
+		Destroy(gameObject);
+	}
+}

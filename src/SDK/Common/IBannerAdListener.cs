@@ -1,0 +1,15 @@
+using UnityEngine;
+
+namespace SDK.Common
+{
+    interface IBannerAdListener
+    {
+        void OnOpendListener();
+
+        void OnFailedListener(string error);
+
+        void OnDismissListener();
+
+        void OnLoadedListener();
+    }
+}

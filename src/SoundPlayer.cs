@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public enum SoundPlayer
+{
+	Fire,
+	Jumpt,
+	Die,
+	NemBom,
+	DapChao
+}
