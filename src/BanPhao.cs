@@ -137,7 +137,7 @@ public class BanPhao : MonoBehaviour {
 	void fire()
 	{
 		float emitHA = transform.eulerAngles.y == 0 ? 1.2f : -1.2f;
-		Vector3 emitt = new Vector3 (transform.position.x-1.2f, transform.position.y, 0);
+		Vector3 emitt = new Vector3 (transform.position.x-emitHA, transform.position.y, 0);
 		
 		
 

@@ -67,6 +67,7 @@ public class Player : MonoBehaviour {
 		
 		interAdControl.loadAd ("game_over");
 		interAdControl.loadAd ("exit_game");
+		gaControl = new GAControl ();
 		PlayerPrefs.SetInt("isRe",0);
 	}
 	private bool hihi=false;

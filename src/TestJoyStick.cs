@@ -93,6 +93,7 @@ public class TestJoyStick : MonoBehaviour {
 		interAdControl.AdDismissed += HandleAdDismissed;
 		interAdControl.loadAd("game_over");
 		interAdControl.loadAd("exit_game");
+		gaControl = new GAControl();
 	}
 	
 	// Update is called once per frame

@@ -32,6 +32,8 @@ public class btnplay : MonoBehaviour {
             sdkControl.SDKFinishedExcuteListener += HandleSDKFinishedExcute;
             sdkControl.SDKErrorListener += HandleSDKError;
 
+            gaControl = new GAControl();
+
             sdkControl.startSDK();
 
             countPlay++;

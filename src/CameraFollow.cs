@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class CameraFollow1 : MonoBehaviour {
+public class CameraFollow : MonoBehaviour {
 	private GameObject player;
 	public bool stop;
 	// Use this for initialization

@@ -1,0 +1,8 @@
+using System;
+
+namespace SDK.Api
+{
+    public class LBListenerEventAgr : EventArgs
+    {
+    }
+}
