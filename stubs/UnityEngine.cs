@@ -92,13 +92,6 @@ namespace UnityEngine
 			return Engine.objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
 		}
 
-		// Sends a message by name to every script of the object, as Unity's SendMessage does.
-		public void SendMessage(string methodName, object value = null)
-		{
-			foreach (var behaviour in components.OfType<MonoBehaviour>().ToList())
-				Engine.Send(behaviour, methodName, value);
-		}
-
 		internal GameObject Clone(Dictionary<object, object> map, Transform parent)
 		{
 			var clone = new GameObject(name) { tag = tag, layer = layer, activeSelf = activeSelf };
@@ -264,6 +257,15 @@ namespace UnityEngine
 			invokes.Clear();
 		}
 
+		// Sends a message by name to every script of the object, as Unity does; false when none has it.
+		public static bool Send(GameObject target, string name, object value)
+		{
+			bool received = false;
+			foreach (var behaviour in target.components.OfType<MonoBehaviour>().ToList())
+				received |= Send(behaviour, name, value);
+			return received;
+		}
+
 		// Calls the method of that name, public or private, with no argument or with the one given;
 		// a method that returns IEnumerator runs as a coroutine. An exception is logged, as Unity does.
 		internal static bool Send(MonoBehaviour target, string name, object value)
@@ -277,7 +279,11 @@ namespace UnityEngine
 			}
 			if (method == null) return false;
 			object result;
-			try { result = method.Invoke(target, method.GetParameters().Length == 0 ? null : new[] { value }); }
+			var parameters = method.GetParameters();
+			if (parameters.Length == 1 && value is string text && parameters[0].ParameterType != typeof(string))
+				value = parameters[0].ParameterType.IsEnum ? Enum.Parse(parameters[0].ParameterType, text)
+					: Convert.ChangeType(text, parameters[0].ParameterType, System.Globalization.CultureInfo.InvariantCulture);
+			try { result = method.Invoke(target, parameters.Length == 0 ? null : new[] { value }); }
 			catch (TargetInvocationException e) { Report(e.InnerException); return true; }
 			if (result is IEnumerator routine) target.StartCoroutine(routine);
 			return true;

@@ -94,6 +94,6 @@ public class iTween : MonoBehaviour
 		}
 		if (p < 1) return;
 		Destroy(this);
-		if (oncomplete != null) gameObject.SendMessage(oncomplete);
+		if (oncomplete != null) Engine.Send(gameObject, oncomplete, null);
 	}
 }
