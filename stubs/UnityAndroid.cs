@@ -19,7 +19,7 @@ namespace UnityEngine
 
 		void Print(string member, object[] args)
 		{
-			Debug.Log("Android: " + className + "." + member + "(" + string.Join(", ", args.Select(a => a is string s ? "\"" + s + "\"" : a)) + ")");
+			Debug.Log("Android: " + className + "." + member + (args == null ? "" : "(" + string.Join(", ", args.Select(a => a is string s ? "\"" + s + "\"" : a)) + ")"));
 		}
 
 		T Answer<T>(string member)
@@ -33,7 +33,7 @@ namespace UnityEngine
 		public T Call<T>(string methodName, params object[] args) { Print(methodName, args); return Answer<T>(methodName); }
 		public void CallStatic(string methodName, params object[] args) { Print(methodName, args); }
 		public T CallStatic<T>(string methodName, params object[] args) { Print(methodName, args); return Answer<T>(methodName); }
-		public T GetStatic<T>(string fieldName) { Print(fieldName, new object[0]); return Answer<T>(fieldName); }
+		public T GetStatic<T>(string fieldName) { Print(fieldName, null); return Answer<T>(fieldName); }
 		public override string ToString() { return className; }
 	}
 
