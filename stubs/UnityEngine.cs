@@ -47,8 +47,6 @@ namespace UnityEngine
 		{
 			return Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).FirstOrDefault(type.IsInstanceOfType);
 		}
-
-		public override string ToString() { return name; }
 	}
 
 	public class GameObject : Object
