@@ -50,7 +50,7 @@ public class OtherHeroTests
 		Assert.Contains("text=\"x2\"", Shown(Until(output, "call Player HoiSinh"), "Mang"));
 		Assert.Contains("anim=TrungDan", Shown(Until(output, "call Player HoiSinh"), "Player"));
 		Assert.Contains("anim=IDE", Shown(Until(output, "touch Player Spawn"), "Player"));
-		Assert.Contains("text=\"x2\"", Shown(Until(output, "hit Player Ground"), "Mang"));
+		Assert.Contains("text=\"x2\"", Shown(Until(output, "wait 3.3"), "Mang"));
 		Assert.Contains("tag=enemy", Shown(output, "ChayChem(Clone)"));
 		Assert.Contains("text=\"x0\"", Shown(output, "Mang"));
 		Assert.Contains("tag=Untagged active", Shown(output, "GameOver"));
