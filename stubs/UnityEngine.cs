@@ -216,7 +216,7 @@ namespace UnityEngine
 			foreach (var call in invokes.ToList())
 			{
 				if (!Alive(call.owner)) invokes.Remove(call);
-				else if (Time.time >= call.due)
+				else if (Time.time >= call.due - 0.0005f)
 				{
 					invokes.Remove(call);
 					Send(call.owner, call.method, null);
@@ -225,7 +225,7 @@ namespace UnityEngine
 			foreach (var running in routines.ToList())
 			{
 				if (!Alive(running.owner)) routines.Remove(running);
-				else if (running.frame != frame && Time.time >= running.wake && !running.Step()) routines.Remove(running);
+				else if (running.frame != frame && Time.time >= running.wake - 0.0005f && !running.Step()) routines.Remove(running);
 			}
 			Input.NextFrame();
 			foreach (var obj in destroyQueue.ToList()) Remove(obj);
