@@ -48,9 +48,11 @@ static class Game
 		return output.Substring(output.LastIndexOf("> " + command + "\n", StringComparison.Ordinal));
 	}
 
-	// What was printed before the first echo of that command.
-	public static string Until(string output, string command)
+	// What was printed before the first (or nth) echo of that command.
+	public static string Until(string output, string command, int nth = 1)
 	{
-		return output.Substring(0, output.IndexOf("> " + command + "\n", StringComparison.Ordinal));
+		var at = -1;
+		for (int i = 0; i < nth; i++) at = output.IndexOf("> " + command + "\n", at + 1, StringComparison.Ordinal);
+		return output.Substring(0, at);
 	}
 }
