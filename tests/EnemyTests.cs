@@ -18,7 +18,7 @@ public class EnemyTests
 		Assert.Contains("pos=(14.00, 0.15, 0.00) anim=ChemDao", Shown(Until(output, "call Player PlayerFire"), "BanPhao"));
 		Assert.Contains("anim=Chet2", Shown(Until(output, "call BanPhao NhapNhay"), "BanPhao"));
 		Assert.Contains("sound: EnemyDie", output);
-		Assert.Contains("color=(1.00, 1.00, 1.00, 0.50)", Shown(Until(output, "wait 1.1"), "BanPhao"));
+		Assert.Contains("color=(1.00, 1.00, 1.00, 0.50)", Shown(Until(output, "wait 1.1", 2), "BanPhao"));
 		Assert.Equal("", Shown(output, "BanPhao"));
 	}
 
