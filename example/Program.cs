@@ -23,7 +23,8 @@ static class Program
 		{
 			if (line.Trim().Length == 0) continue;
 			Console.WriteLine("> " + line.Trim());
-			Run(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+			try { Run(line.Split(' ', StringSplitOptions.RemoveEmptyEntries)); }
+			catch (FormatException) { Console.WriteLine("error: not a number in " + line.Trim()); }
 		}
 	}
 
