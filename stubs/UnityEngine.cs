@@ -14,12 +14,6 @@ namespace UnityEngine
 		public string name;
 		internal bool destroyed;
 
-		public static Object Instantiate(Object original)
-		{
-			var source = (GameObject)original;
-			return Instantiate(original, source.transform.position, source.transform.rotation);
-		}
-
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
@@ -115,7 +109,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		internal virtual Component Copy() { return (Component)MemberwiseClone(); }
 	}

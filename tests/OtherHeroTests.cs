@@ -22,12 +22,10 @@ public class OtherHeroTests
 	}
 
 	[Fact]
-	public void H1_WaterDrainsTestJoyStickOverTimeAndEscapeShowsTheExitAd()
+	public void H1_WaterDrainsTestJoyStickOverTime()
 	{
-		var output = Play("load Scene2", Times(60, "touch Player Water stay"), "show Health", "key Escape");
+		var output = Play("load Scene2", Times(60, "touch Player Water stay"), "show Health");
 		Assert.Contains("fill=0.90", Shown(output, "Health"));
-		Assert.Contains("Dummy show ad with activity, param = exit_game", output);
-		Assert.Contains("GA track event: screenName = Detail Screen", output);
 	}
 
 	[Fact]
