@@ -60,8 +60,9 @@ public class MenuTests
 	[Fact]
 	public void M5_RateButtonsOpenTheStorePageAfterTheWobble()
 	{
-		var output = Play("click Rate", "wait 0.3", "show Rate", "wait 0.6", "show Rate1", "wait 0.15", "click Rate2", "wait 0.65", "click Rate1");
-		Assert.Contains("rot=", Shown(output, "Rate"));
+		var output = Play("click Rate", "wait 0.05", "show Rate1", "show Rate", "wait 0.05", "show Rate2", "show Rate", "wait 0.2", "wait 0.6", "show Rate1", "wait 0.15", "click Rate2", "wait 0.65", "click Rate1");
+		Assert.Contains("rot=(0.00, 0.00, 10.00)", Shown(Until(output, "show Rate2"), "Rate"));
+		Assert.Contains("rot=(0.00, 0.00, 350.00)", Shown(Until(output, "wait 0.2"), "Rate"));
 		Assert.DoesNotContain("OpenURL", Until(output, "wait 0.15"));
 		Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=com.example.sidegame", After(output, "wait 0.15"));
 		Assert.Contains("sound: press", After(output, "click Rate2"));
