@@ -24,7 +24,7 @@ static class Program
 			if (line.Trim().Length == 0) continue;
 			Console.WriteLine("> " + line.Trim());
 			try { Run(line.Split(' ', StringSplitOptions.RemoveEmptyEntries)); }
-			catch (FormatException) { Console.WriteLine("error: not a number in " + line.Trim()); }
+			catch (Exception e) when (e is FormatException || e is ArgumentException) { Console.WriteLine("error: no such value in " + line.Trim()); }
 		}
 	}
 

@@ -20,7 +20,6 @@ static class Scenes
 
 	public static void Setup()
 	{
-		LayerMask.layers[0] = "Default";
 		LayerMask.layers[13] = "ground";
 		Application.sceneLoader = Load;
 		Resources.Register(Shot("Bom", "Dan"));

@@ -17,14 +17,8 @@ namespace UnityEngine
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
-			var map = new Dictionary<object, object>();
-			var clone = ((GameObject)original).Clone(map, null);
+			var clone = ((GameObject)original).Clone(null);
 			clone.name = original.name + "(Clone)";
-			foreach (var component in map.Values.OfType<Component>())
-				for (var type = component.GetType(); type != typeof(Component); type = type.BaseType)
-					foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						if (typeof(Object).IsAssignableFrom(field.FieldType) && field.GetValue(component) is object value && map.TryGetValue(value, out var copy))
-							field.SetValue(component, copy);
 			clone.transform.position = position;
 			clone.transform.rotation = rotation;
 			return clone;
@@ -84,23 +78,21 @@ namespace UnityEngine
 			return Engine.objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
 		}
 
-		internal GameObject Clone(Dictionary<object, object> map, Transform parent)
+		// Copies the object with its components and its children.
+		internal GameObject Clone(Transform parent)
 		{
 			var clone = new GameObject(name) { tag = tag, layer = layer, activeSelf = activeSelf };
-			map[this] = clone;
 			clone.components.Clear();
 			foreach (var component in components)
 			{
 				var copy = component.Copy();
 				copy.gameObject = clone;
 				clone.components.Add(copy);
-				map[component] = copy;
+				if (component == transform) clone.transform = (Transform)copy;
 			}
-			clone.transform = (Transform)map[transform];
 			clone.transform.children = new List<Transform>();
-			clone.transform.parentTransform = parent;
-			if (parent != null) parent.children.Add(clone.transform);
-			foreach (var child in transform.children) child.gameObject.Clone(map, clone.transform);
+			clone.transform.SetParent(parent, false);
+			foreach (var child in transform.children) child.gameObject.Clone(clone.transform);
 			return clone;
 		}
 	}
