@@ -28,6 +28,15 @@ static class Program
 		}
 	}
 
+	static readonly string[] buttons = { "Fire1", "Fire2", "Jump", "Pause" }, axes = { "Horizontal", "Vertical" };
+
+	// A name that the game reads, or an error line for the command.
+	static string Only(string name, string[] names)
+	{
+		if (!names.Contains(name)) throw new ArgumentException(name);
+		return name;
+	}
+
 	static void Frames(int count) { for (int i = 0; i < count && !Application.quitRequested; i++) Engine.Frame(); }
 
 	static void Press(string name, bool pressed)
@@ -51,19 +60,19 @@ static class Program
 		switch (command)
 		{
 		case "key":
-			Press(Arg(1), true);
+			Press(Only(Arg(1), Enum.GetNames(typeof(KeyCode))), true);
 			Press(Arg(1), false);
 			break;
 		case "hold":
-		case "press":
-			Press(Arg(1), true);
-			break;
 		case "free":
+			Press(Only(Arg(1), Enum.GetNames(typeof(KeyCode))), command == "hold");
+			break;
+		case "press":
 		case "release":
-			Press(Arg(1), false);
+			Press(Only(Arg(1), buttons), command == "press");
 			break;
 		case "axis":
-			UnityEngine.Input.SetAxis(Arg(1), float.Parse(Arg(2), System.Globalization.CultureInfo.InvariantCulture));
+			UnityEngine.Input.SetAxis(Only(Arg(1), axes), float.Parse(Arg(2), System.Globalization.CultureInfo.InvariantCulture));
 			Frames(1);
 			break;
 		case "click":

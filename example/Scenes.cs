@@ -186,11 +186,6 @@ static class Scenes
 		var pause = Obj("PausePanel");
 		var resume = Obj("Resume", 0, 0, pause);
 		Add<SpriteRenderer>(resume);
-		var pauseButton = Obj("PauseButton", 7, 4);
-		var onResume = Add<btnResume>(resume);
-		var onPause = Add<PauseGame>(pauseButton);
-		onResume.Pau = onPause.Pau = pause;
-		onResume.btn = onPause.btn = pauseButton;
 		pause.SetActive(false);
 
 		var enemy = Obj("Enemy");
@@ -256,7 +251,16 @@ static class Scenes
 			joystick.Boom = Label("Boom", "");
 			joystick.logo = Obj("Logo", 0, 3);
 		}
-		else
+		// The heroes with no pause of their own pause with PauseGame and resume with btnResume.
+		if (kind > 0)
+		{
+			var pauseButton = Obj("PauseButton", 7, 4);
+			var onResume = Add<btnResume>(resume);
+			var onPause = Add<PauseGame>(pauseButton);
+			onResume.Pau = onPause.Pau = pause;
+			onResume.btn = onPause.btn = pauseButton;
+		}
+		if (kind == 2)
 		{
 			var rider = Add<controll>(hero);
 			rider.Dan = Label("Dan", "");

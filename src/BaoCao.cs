@@ -18,7 +18,7 @@ public class BaoCao : MonoBehaviour {
 			xa=false;
 			dichuyen=true;
 		}
-		if(dichuyen){
+		if(dichuyen&&!isDie){
 			transform.rotation=new Quaternion(0, 180, 0,0);
 			anim.Play("ChayBo");
 			transform.Translate(Vector3.left*2.5f*Time.deltaTime);

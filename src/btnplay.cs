@@ -20,6 +20,7 @@ public class btnplay : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         scale = true;
+        Time.timeScale = 1;
         if (countPlay == 0)
         {
             if (Advertisement.isSupported)

@@ -9,7 +9,8 @@ namespace UnityEngine.UI
 
 	public class Image : Component
 	{
-		public float fillAmount = 1;
+		float fill = 1;
+		public float fillAmount { get { return fill; } set { fill = System.Math.Clamp(value, 0, 1); } }
 	}
 
 	public class Button : Component

@@ -22,6 +22,19 @@ public class EnemyTests
 		Assert.Equal("", Shown(output, "BanPhao"));
 	}
 
+	[Fact]
+	public void E1_BaoCaoRunsOffWhenTheHeroComesNearAndStopsWhenShot()
+	{
+		var output = Play("load Scene1", "axis Horizontal 1", "wait 8.2", "axis Horizontal 0", "wait 0.5", "show BaoCao",
+			"call Player PlayerFire", "wait 0.1", "touch BaoCao Bom(Clone)", "show BaoCao", "wait 1", "show BaoCao");
+		var running = Shown(Until(output, "call Player PlayerFire"), "BaoCao");
+		Assert.Contains("anim=ChayBo", running);
+		Assert.True(X(running) > 31);
+		var shot = Shown(Until(output, "wait 1"), "BaoCao");
+		Assert.Contains("anim=Chet3", Shown(output, "BaoCao"));
+		Assert.Equal(X(shot), X(Shown(output, "BaoCao")));
+	}
+
 	[Theory]
 	[InlineData("BanPhao", "Chet2", "EnemyDie", "EnemyDie1", "EnemyDie2")]
 	[InlineData("BanPhao2", "Chet1", "EnemyDie", "EnemyDie2", "EnemyDie1")]

@@ -109,7 +109,7 @@ public class HeroTests
 	public void P6_GameOverAtNoHealth()
 	{
 		var output = Play("load Scene1", "call BanPhao fire", Die, "show Health", "wait 1", "show Player", "show Head", "show GameOver", "show Panel", "show BanPhao", "show Home", "show Respawn", "show Replay", "show Rate");
-		Assert.Contains("fill=-0.04", Shown(output, "Health"));
+		Assert.Contains("fill=0.00", Shown(output, "Health"));
 		Assert.Contains("sound: PlayerDie", output);
 		Assert.Contains("anim=idle", Shown(output, "Player"));
 		Assert.Contains("inactive", Shown(output, "Head"));
@@ -155,15 +155,24 @@ public class HeroTests
 	}
 
 	[Fact]
-	public void P8_PauseStopsTimeUntilContinue()
+	public void P8_PlayerPausesWithItsButtonAndResumesWithContinue()
 	{
-		var output = Play("load Scene1", "press Pause", "show PausePanel", "show Background", "wait 1", "show Background", "call Player Continue", "show PausePanel",
-			"call PauseButton Pause", "show PauseButton", "show PausePanel", "click Resume", "show PauseButton", "show PausePanel");
-		Assert.Contains("tag=Untagged active", Shown(Until(output, "call Player Continue"), "PausePanel"));
-		Assert.Equal(Shown(Until(output, "wait 1"), "Background"), Shown(Until(output, "call Player Continue"), "Background"));
-		Assert.Contains("inactive", Shown(Until(output, "call PauseButton Pause"), "PausePanel"));
-		Assert.Contains("inactive", Shown(Until(output, "click Resume"), "PauseButton"));
-		Assert.Contains("tag=Untagged active", Shown(Until(output, "click Resume"), "PausePanel"));
+		var output = Play("load Scene1", "press Pause", "show PausePanel", "axis Horizontal 1", "wait 1", "show Player", "call Player Continue", "wait 1", "show Player", "show PausePanel");
+		Assert.Contains("tag=Untagged active", Shown(Until(output, "axis Horizontal 1"), "PausePanel"));
+		Assert.Equal(0, X(Shown(Until(output, "call Player Continue"), "Player")));
+		Assert.InRange(X(Shown(output, "Player")), 2.8f, 3);
+		Assert.Contains("inactive", Shown(output, "PausePanel"));
+	}
+
+	[Fact]
+	public void P8_OtherHeroesPauseWithPauseGameAndResumeWithBtnResume()
+	{
+		var output = Play("load Scene2", "call PauseButton Pause", "show PauseButton", "show PausePanel", "axis Horizontal 1", "wait 1", "show Player",
+			"click Resume", "wait 1", "show Player", "show PauseButton", "show PausePanel");
+		Assert.Contains("inactive", Shown(Until(output, "axis Horizontal 1"), "PauseButton"));
+		Assert.Contains("tag=Untagged active", Shown(Until(output, "axis Horizontal 1"), "PausePanel"));
+		Assert.Equal(0, X(Shown(Until(output, "click Resume"), "Player")));
+		Assert.InRange(X(Shown(output, "Player")), 2.9f, 3.1f);
 		Assert.Contains("tag=Untagged active", Shown(output, "PauseButton"));
 		Assert.Contains("inactive", Shown(output, "PausePanel"));
 	}

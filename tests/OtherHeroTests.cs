@@ -33,7 +33,7 @@ public class OtherHeroTests
 	{
 		var output = Play("load Play1", "show Mang", "hit Player Ground", "hold F", "wait 0.5", "show Player", "free F", "call Player NhayXong",
 			"hit Player Ground stay", "hold F", "wait 1", "free F", "call Player right", "wait 0.1", "call Player DesRight", "show Player", "hold A", "wait 5", "free A", "show Player",
-			"call Player oneShot", "show Dan", "show Bom(Clone)", "press Space", "show Player", "release Space",
+			"call Player oneShot", "show Dan", "show Bom(Clone)", "hold Space", "show Player", "free Space",
 			"call BanPhao fire", "touch Player DanLuc(Clone)", "show Mang", "show Player", "call Player HoiSinh", "wait 0.4", "show Player",
 			"touch Player DanLuc(Clone)", "show Mang", "hit Player Ground", "wait 3.3", "touch Player Spawn", "wait 0.1", "show ChayChem(Clone)",
 			"touch Player DanLuc(Clone)", "touch Player DanLuc(Clone)", "show Mang", "show GameOver", "show Panel");
@@ -44,7 +44,7 @@ public class OtherHeroTests
 		Assert.InRange(X(Shown(Until(output, "call Player oneShot"), "Player")), -3.2f, -3f);
 		Assert.Contains("text=\"x49\"", Shown(output, "Dan"));
 		Assert.Contains("vel=(-5.00, 0.00, 0.00)", Shown(output, "Bom(Clone)"));
-		Assert.Contains("vel=(0.00, 5.00, 0.00)", Shown(Until(output, "release Space"), "Player"));
+		Assert.Contains("vel=(0.00, 5.00, 0.00)", Shown(Until(output, "free Space"), "Player"));
 		Assert.Contains("text=\"x2\"", Shown(Until(output, "call Player HoiSinh"), "Mang"));
 		Assert.Contains("anim=TrungDan", Shown(Until(output, "call Player HoiSinh"), "Player"));
 		Assert.Contains("anim=IDE", Shown(Until(output, "touch Player Spawn"), "Player"));

@@ -4,14 +4,15 @@ using static Game;
 public class SdkTests
 {
 	[Fact]
-	public void S1_InterstitialLoadsBothAdsAndItsFailureReachesTheHero()
+	public void S1_InterstitialFailureTakesThePausedHeroToARunningMenu()
 	{
-		var output = Play("load Scene1", "press Pause", "key Escape");
+		var output = Play("load Scene1", "press Pause", "key Escape", "click Play", "wait 2");
 		Assert.Contains("Created DummyAdClient\nDummy set ads listener\nDummy load ad with activity, param = game_over\nDummy load ad with activity, param = exit_game", output);
-		var escaped = After(output, "key Escape");
+		var escaped = After(Until(output, "click Play"), "key Escape");
 		Assert.Contains("Dummy show ad with activity, param = exit_game", escaped);
 		Assert.Contains("scene: StartGame", escaped);
 		Assert.DoesNotContain("scene: Scene1", escaped);
+		Assert.Contains("scene: Scene1", After(output, "click Play"));
 	}
 
 	[Fact]
