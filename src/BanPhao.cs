@@ -57,6 +57,7 @@ public class BanPhao : MonoBehaviour {
 	void OnBecameVisible()
 	{
 		isDie=false;
+		CancelInvoke ("AIBanPhao");
 		Invoke ("AIBanPhao", 1f);
 	}
 	void OnBecameInvisible()
@@ -112,7 +113,7 @@ public class BanPhao : MonoBehaviour {
 	void OnTriggerExit2D(Collider2D coli)
 	{
 		if(coli.gameObject.tag=="Player"){
-			dichuyen=false;
+			dichuyen=true;
 
 			StartCoroutine ("w");
 			

@@ -44,6 +44,7 @@ public class BanPhao2 : MonoBehaviour {
 	}
 	void OnBecameVisible(){
 		isDie=false;
+		StopCoroutine("HitAndRun");
 		StartCoroutine("HitAndRun");
 	}
 	void OnBecameInvisible(){
@@ -83,7 +84,7 @@ public class BanPhao2 : MonoBehaviour {
 		}
 	}
 	void OnTriggerEnter2D(Collider2D coli){
-		if(coli.gameObject.tag=="Player"){
+		if(coli.gameObject.tag=="Player"&&!isDie){
 			StartCoroutine("ChoChem");
 		}else if(coli.gameObject.tag=="Dan"){
 			isDie=true;
@@ -96,13 +97,13 @@ public class BanPhao2 : MonoBehaviour {
 			isDie=true;
 			anim.Play("ChetDao");
 			if (PlayerPrefs.GetInt ("sound") == 0) {
+				hd.ControllPlayer(SoundPlayer.DapChao);
 				hd.ControllEnemy(SoundEnemy.Die2);
 			}
 		}else if(coli.gameObject.tag=="lux"){
 			isDie=true;
 			anim.Play("ChetBoom");
 			if (PlayerPrefs.GetInt ("sound") == 0) {
-				hd.ControllPlayer(SoundPlayer.DapChao);
 				hd.ControllEnemy(SoundEnemy.Die1);
 			}
 		}

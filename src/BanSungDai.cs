@@ -24,6 +24,7 @@ public class BanSungDai : MonoBehaviour {
 	}
 	void OnBecameVisible(){
 		isDie=false;
+		StopCoroutine("HitAndRun");
 		StartCoroutine("HitAndRun");
 	}
 	void OnBecameInvisible(){
@@ -61,13 +62,14 @@ public class BanSungDai : MonoBehaviour {
 		Instantiate(Resources.Load("DanLuc"),temp,Quaternion.identity);
 	}
 	void OnTriggerEnter2D(Collider2D coli){
-		if(coli.gameObject.tag=="Player"){
+		if(coli.gameObject.tag=="Player"&&!isDie){
 			vacham=true;
 			stop=false;
 			StartCoroutine("ChoChem");
 		}else if(coli.gameObject.tag=="Dan"){
 			isDie=true;
 			stop=false;
+			Destroy(coli.gameObject);
 			anim.Play("Chet3");
 			if (PlayerPrefs.GetInt ("sound") == 0) {
 				hd.ControllEnemy(SoundEnemy.Die2);

@@ -46,6 +46,7 @@ public class BanSungLuc : MonoBehaviour {
 	}
 	void OnBecameVisible(){
 		isDie=false;
+		StopCoroutine("AISungLuc");
 		StartCoroutine("AISungLuc");
 	}
 	void OnBecameInvisible(){
@@ -71,7 +72,7 @@ public class BanSungLuc : MonoBehaviour {
 	
 
 	void OnTriggerEnter2D(Collider2D coli){
-		if(coli.gameObject.tag=="Player"){
+		if(coli.gameObject.tag=="Player"&&!isDie){
 			dichuyen=true;
 			StartCoroutine("ChoChem");
 		}else if(coli.gameObject.tag=="Dan"){
@@ -104,7 +105,7 @@ public class BanSungLuc : MonoBehaviour {
 		}
 	}
 	void OnTriggerExit2D(Collider2D coli){
-		if(coli.gameObject.tag=="Player"){
+		if(coli.gameObject.tag=="Player"&&!isDie){
 			anim.Play("DungNhin");
 			StartCoroutine("w");
 		}

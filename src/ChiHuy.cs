@@ -46,7 +46,7 @@ public class ChiHuy : MonoBehaviour {
         } else if (hit1.collider == null) GetComponent<Rigidbody2D>().isKinematic = false;
     }
     void OnTriggerEnter2D(Collider2D coli) {
-        if (coli.gameObject.tag == "Player") {
+        if (coli.gameObject.tag == "Player" && !isDie) {
             dichuyen = false;
             StartCoroutine("ChoChem");
         } else if (coli.gameObject.tag == "Dan") {

@@ -1,6 +1,6 @@
 /*
  * Any collider entering this trigger sets the time scale to zero, then the coroutine waits three
- * scaled seconds before calling Application.Quit.
+ * real seconds, which the stopped time does not hold, before calling Application.Quit.
  */
 using UnityEngine;
 using System.Collections;
@@ -21,7 +21,7 @@ public class CrashDevice : MonoBehaviour {
 	}
 	IEnumerator Crash(){
 		Time.timeScale = 0;
-		yield return new WaitForSeconds (3f);
+		yield return new WaitForSecondsRealtime (3f);
 		Application.Quit ();
 	}
 }

@@ -35,9 +35,10 @@ public class Face : MonoBehaviour {
 	}
 	IEnumerator home(){
 		yield return new WaitForSeconds (.5f);
-		// Setting stop lets the running tilt finish but schedules no next one, and the angle reset
-		// then levels the button.
+		// Setting stop schedules no next tilt, Stop ends the running one, and the angle reset then
+		// levels the button.
 		stop = true;
+		iTween.Stop (gameObject, "rotate");
 		transform.localEulerAngles = new Vector3(0,0,0);
 		iTween.ScaleTo (hoho, new Vector3 (1.4f, 1f, 1), .5f);
 		yield return new WaitForSeconds (.5f);

@@ -47,14 +47,16 @@ public class Flower : MonoBehaviour {
         Destroy(gameObject);
     }
     void OnBecameVisible() {
+        isDie = helth <= 0;
+        StopCoroutine("Attack");
         StartCoroutine("Attack");
-        isDie = false;
     }
     void OnBecameInvisible() {
         isDie = true;
     }
     void OnTriggerEnter2D(Collider2D coli) {
         if (coli.gameObject.tag == "Dan") {
+            Destroy(coli.gameObject);
             helth -= 5;
             if (helth <= 0) {
                 GetComponent<PolygonCollider2D>().enabled = false;

@@ -59,6 +59,7 @@ public class NemBom : MonoBehaviour
     void OnBecameVisible()
     {
         isDie = false;
+        StopCoroutine("NemBoom");
         StartCoroutine("NemBoom");
     }
     void OnBecameInvisible()

@@ -78,6 +78,7 @@ public class NemBoom1 : MonoBehaviour
     void OnBecameVisible()
     {
         isDie = false;
+        StopCoroutine("NemBoom");
         StartCoroutine("NemBoom");
     }
     void OnBecameInvisible()

@@ -304,7 +304,7 @@ public class Player : MonoBehaviour {
 					PlayerPrefs.SetInt("respawn",PlayerPrefs.GetInt("respawn")+1);
 				}
 			}
-			if(Input.GetKeyDown(KeyCode.Escape))
+			if(Input.GetKeyDown(KeyCode.Escape)&&isShowBackToMenu==false)
 				{
 					Application.LoadLevel("Scene1");
 				}
@@ -676,9 +676,9 @@ public class Player : MonoBehaviour {
 		for(int i=0;i<gb.Length;i++)
 		{
 			Destroy(gb[i].gameObject);
-			transform.position=new Vector3(transform.position.x+20,transform.position.y+10,transform.position.z);
 			
 		}
+		transform.position=new Vector3(transform.position.x+20,transform.position.y+10,transform.position.z);
 		GetComponent<Animator>().enabled=false;
 		GetComponent<SpriteRenderer>().enabled=false;
 		Dau.gameObject.SetActive(true);

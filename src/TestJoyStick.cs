@@ -302,7 +302,7 @@ public class TestJoyStick : MonoBehaviour {
 			StartCoroutine("GameOver");
 		}
 
-		if(Input.GetKeyDown(KeyCode.Escape)){
+		if(Input.GetKeyDown(KeyCode.Escape) && isShowBackToMenu == false){
 			Application.LoadLevel("Scene1");
 		}
 	}

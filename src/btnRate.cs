@@ -31,6 +31,7 @@ public class btnRate : MonoBehaviour {
 	IEnumerator home(){
 		yield return new WaitForSeconds (.5f);
 		stop = true;
+		iTween.Stop (gameObject, "rotate");
 		transform.localEulerAngles = new Vector3(0,0,0);
 		iTween.ScaleTo (hoho, new Vector3 (1.4f, 1f, 1), .5f);
 		yield return new WaitForSeconds (.5f);

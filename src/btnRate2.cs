@@ -27,6 +27,7 @@ public class btnRate2 : MonoBehaviour {
 		yield return new WaitForSeconds (0.1f);
 		// stop starts as false by default, since Start does not set it.
 		stop = true;
+		iTween.Stop (gameObject, "rotate");
 		transform.localEulerAngles = new Vector3(0,0,0);
 		yield return new WaitForSeconds (.5f);
 		Application.OpenURL ("https://play.google.com/store/apps/details?id=com.example.sidegame");

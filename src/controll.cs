@@ -90,7 +90,7 @@ public class controll : MonoBehaviour {
 				}
 			}
 			else if(Input.GetKeyUp (KeyCode.A) || moveleft==false){
-				if (stt == false) {
+				if (stt == false && !Input.GetKey (KeyCode.F)) {
 					anim.Play ("IDE");
 				}
 			}
@@ -170,7 +170,7 @@ public class controll : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D coli){
 		if(okChem){
 			//Kiem Tra va cham
-			if(coli.gameObject.tag == "DanDich"){            				//Bị bắn
+			if(coli.gameObject.tag == "DanDich" && isDie == false){            				//Bị bắn
 				slMang--;
 				Debug.Log (slMang);
 				Mang.text = "x"+slMang;

@@ -123,22 +123,34 @@ namespace UnityEngine
 
 		public void StartCoroutine(string methodName) { Engine.Send(this, methodName, null); }
 
-		public void StartCoroutine(IEnumerator routine)
+		public void StartCoroutine(IEnumerator routine) { StartCoroutine(routine, null); }
+
+		internal void StartCoroutine(IEnumerator routine, string methodName)
 		{
-			var running = new Engine.Routine { owner = this, routine = routine };
+			var running = new Engine.Routine { owner = this, routine = routine, name = methodName };
 			if (running.Step()) Engine.routines.Add(running);
 		}
+
+		public void StopCoroutine(string methodName) { Engine.routines.RemoveAll(r => r.owner == this && r.name == methodName); }
 
 		public void Invoke(string methodName, float time)
 		{
 			Engine.invokes.Add(new Engine.Call { owner = this, method = methodName, due = Time.time + time });
 		}
+
+		public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(c => c.owner == this && c.method == methodName); }
 	}
 
 	public class WaitForSeconds
 	{
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
+	}
+
+	// A wait that time scale does not slow or stop.
+	public class WaitForSecondsRealtime : WaitForSeconds
+	{
+		public WaitForSecondsRealtime(float time) : base(time) { }
 	}
 
 	// The frame loop: the start calls Frame() once for each frame of 1/60 s.
@@ -155,6 +167,8 @@ namespace UnityEngine
 		{
 			public MonoBehaviour owner;
 			public IEnumerator routine;
+			public string name;
+			public bool realtime;
 			public float wake;
 			public int frame;
 
@@ -165,7 +179,8 @@ namespace UnityEngine
 				try { more = routine.MoveNext(); }
 				catch (Exception e) { Report(e); return false; }
 				if (!more) return false;
-				wake = routine.Current is WaitForSeconds wait ? Time.time + wait.seconds : Time.time;
+				realtime = routine.Current is WaitForSecondsRealtime;
+				wake = (realtime ? Time.realtimeSinceStartup : Time.time) + (routine.Current is WaitForSeconds wait ? wait.seconds : 0);
 				return true;
 			}
 		}
@@ -190,6 +205,7 @@ namespace UnityEngine
 			frame++;
 			Time.deltaTime = Time.timeScale / 60f;
 			Time.time += Time.deltaTime;
+			Time.realtimeSinceStartup += 1 / 60f;
 			foreach (var b in Behaviours().Where(b => !b.started))
 			{
 				b.started = true;
@@ -210,7 +226,7 @@ namespace UnityEngine
 			foreach (var running in routines.ToList())
 			{
 				if (!Alive(running.owner)) routines.Remove(running);
-				else if (running.frame != frame && Time.time >= running.wake - 0.0005f && !running.Step()) routines.Remove(running);
+				else if (running.frame != frame && (running.realtime ? Time.realtimeSinceStartup : Time.time) >= running.wake - 0.0005f && !running.Step()) routines.Remove(running);
 			}
 			Input.NextFrame();
 			foreach (var obj in destroyQueue.ToList()) Remove(obj);
@@ -268,7 +284,7 @@ namespace UnityEngine
 					: Convert.ChangeType(text, parameters[0].ParameterType, System.Globalization.CultureInfo.InvariantCulture);
 			try { result = method.Invoke(target, parameters.Length == 0 ? null : new[] { value }); }
 			catch (TargetInvocationException e) { Report(e.InnerException); return true; }
-			if (result is IEnumerator routine) target.StartCoroutine(routine);
+			if (result is IEnumerator routine) target.StartCoroutine(routine, name);
 			return true;
 		}
 
@@ -282,6 +298,7 @@ namespace UnityEngine
 	{
 		public static float deltaTime;
 		public static float time;
+		public static float realtimeSinceStartup;
 		public static float timeScale = 1;
 		public static float fixedDeltaTime = 0.02f;
 	}

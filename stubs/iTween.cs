@@ -1,7 +1,8 @@
 // Replacement of the iTween asset (a tweening library), written from the game's calls, not iTween's
 // code: MoveTo, ScaleTo, RotateTo and ColorTo over game time with four easing curves. A tween is a
 // component on its target; it ends exactly on its end value, sends "oncomplete" to the target and
-// removes itself. A new tween of the same kind replaces the one running on that target.
+// removes itself. A new tween of the same kind replaces the one running on that target; Stop ends
+// the target's tween of one kind.
 using System;
 using System.Collections;
 using System.Linq;
@@ -37,6 +38,11 @@ public class iTween : MonoBehaviour
 		var tween = Launch(target, "color", Vector3.zero, Hash("time", time));
 		tween.fromColor = target.GetComponent<Renderer>().material.color;
 		tween.toColor = color;
+	}
+
+	public static void Stop(GameObject target, string type)
+	{
+		foreach (var tween in target.components.OfType<iTween>().Where(t => t.kind == type)) Destroy(tween);
 	}
 
 	static iTween Launch(GameObject target, string kind, Vector3 from, Hashtable args)

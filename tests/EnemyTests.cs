@@ -35,6 +35,22 @@ public class EnemyTests
 		Assert.Equal(X(shot), X(Shown(output, "BaoCao")));
 	}
 
+	// Seen again while its attack loop waits, a soldier keeps one loop: no attack of the old loop comes
+	// between the new loop's first and second attack (ChoChem plays ChemDao in between).
+	[Fact]
+	public void E1_SoldiersSeenAgainKeepOneAttackLoop()
+	{
+		string[] Again(string soldier, string firstWait) { return ["seen " + soldier + " on", "wait " + firstWait, "seen " + soldier + " off", "wait 5.1", "seen " + soldier + " on", "wait 1", "seen " + soldier + " off", "seen " + soldier + " on"]; }
+		var cannon = Play("load Scene1", "seen BanPhao on", "wait 0.5", "seen BanPhao off", "seen BanPhao on", "wait 1.1", "touch BanPhao Player", "wait 3.5", "show BanPhao");
+		Assert.Contains("anim=ChemDao", Shown(cannon, "BanPhao"));
+		var runner = Play("load Scene1", Again("BanPhao2", "7.1"), "call BanPhao2 ChoChem", "wait 3.6", "show BanPhao2");
+		Assert.Contains("anim=ChemDao", Shown(runner, "BanPhao2"));
+		var pistol = Play("load Scene1", Again("BanSungLuc", "3.6"), "call BanSungLuc ChoChem", "wait 3.1", "show BanSungLuc");
+		Assert.Contains("anim=ChemDao", Shown(pistol, "BanSungLuc"));
+		var rifle = Play("load Scene1", Again("BanSungDai", "5.1"), "wait 2.1", "call BanSungDai ChoChem", "wait 4", "show BanSungDai");
+		Assert.Contains("anim=ChemDao", Shown(rifle, "BanSungDai"));
+	}
+
 	[Theory]
 	[InlineData("BanPhao", "Chet2", "EnemyDie", "EnemyDie1", "EnemyDie2")]
 	[InlineData("BanPhao2", "Chet1", "EnemyDie", "EnemyDie2", "EnemyDie1")]

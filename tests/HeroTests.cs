@@ -188,12 +188,12 @@ public class HeroTests
 	}
 
 	[Fact]
-	public void P9_EscapeShowsTheExitAdSendsTheGaEventAndReloadsScene1()
+	public void P9_EscapeShowsTheExitAdSendsTheGaEventAndOpensTheMenu()
 	{
 		var output = After(Play("load Scene1", "key Escape"), "key Escape");
 		Assert.Contains("Dummy show ad with activity, param = exit_game", output);
 		Assert.Contains("GA track event: screenName = Detail Screen, category = Screen Follow, action = Detail to Main, label = ", output);
-		Assert.Contains("scene: Scene1", output);
-		Assert.DoesNotContain("scene: StartGame", output);
+		Assert.Contains("scene: StartGame", output);
+		Assert.DoesNotContain("scene: Scene1", output);
 	}
 }

@@ -21,10 +21,10 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void L2_ExitsLoadTheirScenesAndCrashDeviceStopsTime()
+	public void L2_ExitsLoadTheirScenesAndCrashDeviceStopsTimeThenQuits()
 	{
 		var output = Play("load Scene1", "touch NextLevel Player", "wait 0.05", "show Mang", "touch ChangeScene Player", "wait 0.05", "show Boom", "click Home1", "wait 0.05", "show Play",
-			"load Scene1", "show Background", "touch CrashDevice Player", "wait 4", "show Background");
+			"load Scene1", "show Background", "touch CrashDevice Player", "wait 2.9", "show Background", "wait 0.2", "show Player");
 		Assert.Contains("scene: Scene2", output);
 		Assert.Contains("text=\"x5\"", Shown(output, "Mang"));
 		Assert.Contains("scene: Play2", output);
@@ -33,7 +33,8 @@ public class LevelTests
 		Assert.Contains("tag=Untagged", Shown(output, "Play"));
 		var frozen = Shown(output, "Background");
 		Assert.Equal(Regex.Match(Shown(Until(output, "touch CrashDevice Player"), "Background"), "offset=.*").Value.Substring(0, 13), Regex.Match(frozen, "offset=.*").Value.Substring(0, 13));
-		Assert.DoesNotContain("Application.Quit", output);
+		Assert.DoesNotContain("Application.Quit", Until(output, "wait 0.2"));
+		Assert.EndsWith("> wait 0.2\nApplication.Quit\n", output);
 	}
 
 	[Fact]

@@ -32,13 +32,14 @@ public class OtherHeroTests
 	public void H2_ControllLandsByParachuteWalksShootsLosesLivesAndRespawns()
 	{
 		var output = Play("load Play1", "show Mang", "hit Player Ground", "hold F", "wait 0.5", "show Player", "free F", "call Player NhayXong",
-			"hit Player Ground stay", "hold F", "wait 1", "free F", "call Player right", "wait 0.1", "call Player DesRight", "show Player", "hold A", "wait 5", "free A", "show Player",
+			"hit Player Ground stay", "hold F", "wait 1", "show Player", "free F", "call Player right", "wait 0.1", "call Player DesRight", "show Player", "hold A", "wait 5", "free A", "show Player",
 			"call Player oneShot", "show Dan", "show Bom(Clone)", "hold Space", "show Player", "free Space",
-			"call BanPhao fire", "touch Player DanLuc(Clone)", "show Mang", "show Player", "call Player HoiSinh", "wait 0.4", "show Player",
+			"call BanPhao fire", "touch Player DanLuc(Clone)", "touch Player DanLuc(Clone)", "show Mang", "show Player", "call Player HoiSinh", "wait 0.4", "show Player",
 			"touch Player DanLuc(Clone)", "show Mang", "hit Player Ground", "wait 3.3", "touch Player Spawn", "wait 0.1", "show ChayChem(Clone)",
-			"touch Player DanLuc(Clone)", "touch Player DanLuc(Clone)", "show Mang", "show GameOver", "show Panel");
+			"touch Player DanLuc(Clone)", "call Player HoiSinh", "wait 0.4", "hit Player Ground", "wait 3.3", "touch Player DanLuc(Clone)", "show Mang", "show GameOver", "show Panel");
 		Assert.Contains("text=\"x3\"", Shown(Until(output, "hit Player Ground"), "Mang"));
 		Assert.Contains("pos=(0.00, 0.00, 0.00) anim=ThaoDu", Shown(Until(output, "free F"), "Player"));
+		Assert.Contains("anim=Run", Shown(Until(output, "free F", 2), "Player"));
 		Assert.Contains("pos=(3.35, 0.00, 0.00) anim=Run", Shown(Until(output, "hold A"), "Player"));
 		Assert.Contains("rot=(0.00, 180.00, 0.00)", Shown(Until(output, "call Player oneShot"), "Player"));
 		Assert.InRange(X(Shown(Until(output, "call Player oneShot"), "Player")), -3.2f, -3f);

@@ -16,10 +16,11 @@ public class SdkTests
 	}
 
 	[Fact]
-	public void S2_GaTracksTheBackEventWithThePackageName()
+	public void S2_GaTracksTheBackEventWithThePackageNameAndTheMenuOpens()
 	{
 		var output = After(Play("load Scene2", "key Escape"), "key Escape");
-		Assert.Contains("get packagename\nGA track event: screenName = Detail Screen, category = Screen Follow, action = Detail to Main, label = \n", output);
+		Assert.Contains("get packagename\nGA track event: screenName = Detail Screen, category = Screen Follow, action = Detail to Main, label = \nscene: StartGame", output);
+		Assert.DoesNotContain("scene: Scene1", output);
 	}
 
 	[Fact]
