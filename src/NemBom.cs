@@ -22,7 +22,7 @@ public class NemBom : MonoBehaviour
         }
         else if (player.transform.position.x < transform.position.x && !isDie)
         {
-            transform.rotation = new Quaternion(0, 0, 0, 0);
+            transform.rotation = Quaternion.identity;
         }
         if (dichuyen == false)
         {

@@ -29,7 +29,7 @@ public class NemBoom1 : MonoBehaviour
             }
             else if (player.transform.position.x < transform.position.x && !isDie)
             {
-                transform.rotation = new Quaternion(0, 0, 0, 0);
+                transform.rotation = Quaternion.identity;
             }
         }
         if (player.transform.position.x - transform.position.x > 0.5f && !chay)
