@@ -22,7 +22,7 @@ public class BanPhao : MonoBehaviour {
 		if(player.transform.position.x>transform.position.x){
 			transform.rotation=new Quaternion(0,180,0,0);
 		}else if(player.transform.position.x<transform.position.x){
-			transform.rotation=new Quaternion(0,0,0,0);
+			transform.rotation=Quaternion.identity;
 		}
 		if(dichuyen==false){
 			if(Mathf.Abs(player.transform.position.x-transform.position.x)>0.5f&&!isDie){

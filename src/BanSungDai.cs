@@ -19,7 +19,7 @@ public class BanSungDai : MonoBehaviour {
 		if(player.transform.position.x>transform.position.x+0.5f&&!vacham){
 			transform.rotation=new Quaternion(0, 180, 0,0);
 		}else if(player.transform.position.x<transform.position.x-0.5f&&!vacham){
-			transform.rotation=new Quaternion(0, 0, 0,0);
+			transform.rotation=Quaternion.identity;
 		}
 	}
 	void OnBecameVisible(){

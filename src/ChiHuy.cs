@@ -19,12 +19,12 @@ public class ChiHuy : MonoBehaviour {
     void Update() {
         if (!isDie) {
             if (transform.position.x - player.transform.position.x < 9 && xa == true) {
-                transform.rotation = new Quaternion(0, 0, 0, 0);
+                transform.rotation = Quaternion.identity;
                 anim.Play("HoangSo");
                 xa = false;
             }
             if (dichuyen && !isDie) {
-                transform.rotation = new Quaternion(0, (player.transform.position.x - transform.position.x) > 0.5f ? 180 : 0, 0, 0);
+                transform.rotation = (player.transform.position.x - transform.position.x) > 0.5f ? new Quaternion(0, 180, 0, 0) : Quaternion.identity;
                 anim.Play("ChayBo");
                 transform.Translate(Vector3.left * 2.5f * Time.deltaTime);
             }
