@@ -36,7 +36,7 @@ public class BanPhao : MonoBehaviour {
 	void FixedUpdate()
 	{
 
-		if (Physics2D.Raycast( transform.GetChild(1).gameObject.transform.position, -Vector2.right, 0f, 8192).collider != null)
+		if (Physics2D.Raycast( transform.GetChild(1).gameObject.transform.position, -Vector2.right, 0f, 1<<13).collider != null)
 		{
 			speed=0;
 		}
@@ -45,7 +45,7 @@ public class BanPhao : MonoBehaviour {
 			speed=2.5f;
 		}
 
-		if (Physics2D.Raycast( transform.GetChild(2).gameObject.transform.position, -Vector2.up, 0f, 8192).collider != null)
+		if (Physics2D.Raycast( transform.GetChild(2).gameObject.transform.position, -Vector2.up, 0f, 1<<13).collider != null)
 		{
 			GetComponent<Rigidbody2D>().isKinematic=true;
 		}

@@ -339,7 +339,7 @@ public class TestJoyStick : MonoBehaviour {
 			return false;
 	}
 	void FixedUpdate(){
-		if (Physics2D.OverlapCircle (checkGround.transform.position, 0.3f, 8192) == null) {
+		if (Physics2D.OverlapCircle (checkGround.transform.position, 0.3f, 1<<13) == null) {
 						if (!fire && !nem && !isJumpt) {
 								sttHead = 3;
 								sttFoot = 3;

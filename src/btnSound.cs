@@ -12,7 +12,7 @@ public class btnSound : MonoBehaviour {
     // Use this for initialization
 	void Start () {
 		stop = false;
-		switch ((int) PlayerPrefs.GetInt ("sound")) {
+		switch (PlayerPrefs.GetInt ("sound")) {
 		case 0:
 			GetComponent<SpriteRenderer> ().sprite = SoundOn;
 			GetComponent<AudioSource> ().enabled = true;
